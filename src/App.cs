@@ -2,7 +2,6 @@ using M3UpdaterFWwpf.Properties;
 using System;
 using System.Threading;
 using System.Windows;
-using System.Windows;
 
 namespace M3UpdaterFWwpf
 {
